@@ -31,10 +31,10 @@ public static class Jogo
             foreach (var item in partes[^1].Split(',').Select(s => s.Trim()).Where(s => s != ""))
             {
                 var eixo = item.Split('=');
+                if (eixo.Length == 2) { Input.eixos[eixo[0]] = float.Parse(eixo[1], CultureInfo.InvariantCulture); continue; }
                 // A public method of a behaviour in the scene is a click on its button.
                 var botao = Motor.Ativos<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(item)?.DeclaringType == b.GetType());
-                if (eixo.Length == 2) Input.eixos[eixo[0]] = float.Parse(eixo[1], CultureInfo.InvariantCulture);
-                else if (botao == null) Input.apertados.Add(item);
+                if (botao == null) Input.apertados.Add(item);
                 else botao.GetType().GetMethod(item).Invoke(botao, null);
             }
             Motor.Quadro();
