@@ -116,10 +116,11 @@ public static class Physics
     {
         hit = default;
         float melhor = float.MaxValue;
+        var d = N.Vector3.Normalize(direcao.n);
         foreach (var c in Motor.Ativos<Collider>())
         {
             var oc = c.transform.position.n - origem.n;
-            float r2 = c.radius * c.radius, t = N.Vector3.Dot(oc, N.Vector3.Normalize(direcao.n)), h = r2 - oc.LengthSquared() + t * t;
+            float r2 = c.radius * c.radius, t = N.Vector3.Dot(oc, d), h = r2 - oc.LengthSquared() + t * t;
             if (oc.LengthSquared() > r2 && t >= 0 && h >= 0 && (t -= MathF.Sqrt(h)) < melhor)
                 (melhor, hit.transform) = (t, c.transform);
         }
@@ -177,8 +178,9 @@ public static class Motor
             Chamar(b, "Start");
         }
         foreach (var b in todos) Chamar(b, "Update");
-        foreach (var a in Ativos<Collider>())
-            foreach (var c in Ativos<Collider>())
+        var colisores = Ativos<Collider>();
+        foreach (var a in colisores)
+            foreach (var c in colisores)
                 if (c.gameObject != a.gameObject && N.Vector3.Distance(a.transform.position.n, c.transform.position.n) <= a.radius + c.radius)
                     foreach (var b in todos.Where(b => b.gameObject == a.gameObject)) Chamar(b, "OnTriggerStay", c);
         FimDoQuadro();
