@@ -22,7 +22,7 @@ public class arma : MonoBehaviour
     void Update()
     {
         // Fires only on the press frame, so holding the button gives one shot.
-        if(Input.GetButtonDown("Fire1") && municaoAtual > 0)
+        if(Input.GetButtonDown("Fire1") && municaoAtual > 0 && Time.timeScale > 0)
         {
             Atirou();
         }

@@ -96,11 +96,7 @@ public class Transform : Component
 
 public class MonoBehaviour : Component { internal bool iniciado; }
 public class Camera : Component { }
-public class AudioSource : Component
-{
-    public bool isPlaying;
-    public void Play() => isPlaying = true;
-}
+public class AudioSource : Component { public void Play() { } }
 // Colliders are spheres.
 public class Collider : Component { public float radius = 0.5f; }
 public class CharacterController : Collider

@@ -67,7 +67,7 @@ public class JogoTests
     [Fact]
     public void Pausa()
     {
-        var r = Rodar("ComecarJogo", "Escape", "60: Vertical=1", "Escape", "60: Vertical=1");
+        var r = Rodar("ComecarJogo", "Escape", "60: Vertical=1, Fire1", "Escape", "60: Vertical=1");
         Assert.EndsWith("pos 0 0 0 municao 7/999999 vida 100 inimigos 1 pause sim", r[2]);
         Assert.Contains("pos 0 0 40 ", r[4]);
     }
